@@ -227,13 +227,13 @@ namespace Integral.TD.Client
                 double value = 0;
                 DataTransactionItem item = null;
 
-                for (int i = first; i < list.Count - 1; i++)
+                for (int i = first; i < list.Count; i++)
                 {
                     item = list[i];
 
                     if (double.TryParse(item[Field], out value))
                     {
-                        if (i == first)
+                        if (count == 0)
                         {
                             tempMin = value;
                             tempMax = value;
