@@ -10,7 +10,6 @@ namespace Integral.TD.Client
     using System.Windows.Media;
     using System.Windows.Threading;
     using System.ComponentModel;
-    using System.Threading;
     using Integral.TD.ServiceReferences.TD;
     using Integral.Client.Sources;
     using Equations;
@@ -28,7 +27,6 @@ namespace Integral.TD.Client
         private bool _dirty;
         private bool _fieldsDirty;
         private BackgroundWorker _worker;
-        private ManualResetEvent _workerCancelComplete = new ManualResetEvent(false);
 
         /// <summary>
         /// This list is static, so cameras given to one page are seen by every instance created
@@ -763,20 +761,11 @@ namespace Integral.TD.Client
                         int testNum;
                         if (!Int32.TryParse(cb.Text, out testNum))
                         {
-                            // The original border brush is parked in Tag so it can be restored.
-                            // This overwrites any field descriptor stored there until BindValues
-                            // runs again.
-                            cb.Tag = cb.BorderBrush;
                             cb.BorderBrush = Brushes.Red;
                             cb.ToolTip = Properties.Resources.ERROR_NumericValuesOnly;
                             // Invalid text is neither added nor selected, so the combo stays at no
                             // selection and is skipped when the query is built.
                             return;
-                        }
-                        else
-                        {
-                            cb.BorderBrush = cb.Tag as Brush;
-                            cb.ToolTip = string.Empty;
                         }
                     }
 
@@ -800,11 +789,9 @@ namespace Integral.TD.Client
                     cb.SelectedIndex = cb.Items.Count - 1;
                 }
 
-                if (cb.Tag is Brush)
-                {
-                    cb.BorderBrush = cb.Tag as Brush;
-                    cb.ToolTip = string.Empty;
-                }
+                // A number or a listed value clears the error shown for invalid text.
+                cb.ClearValue(Control.BorderBrushProperty);
+                cb.ClearValue(FrameworkElement.ToolTipProperty);
             }
         }
 
@@ -855,33 +842,19 @@ namespace Integral.TD.Client
         {
             lock (this)
             {
-                if (_worker != null)
-                {
-                    _worker.CancelAsync();
-                    // Blocks until the running worker signals cancellation. The worker only sets
-                    // this event when it notices cancellation on the channel path. The device-type
-                    // path never checks for it, and a worker that finishes first never sets it, so
-                    // this wait can block the UI thread.
-                    _workerCancelComplete.WaitOne();
-                    _workerCancelComplete.Reset();
-                }
-                
-                // The block above never nulls _worker, so a new worker is only started when none
-                // was running. Otherwise the old worker keeps running with its old arguments.
-                if (_worker == null)
-                {
-                    _workerCancelComplete.Reset();
-                    _worker = new BackgroundWorker();
-                    _worker.WorkerSupportsCancellation = true;
-                    _worker.WorkerReportsProgress = false;
-                    _worker.DoWork += new DoWorkEventHandler(this.PopulateFields_BackgroundThreadProc);
-                    _worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.PopulateFields_WorkCompleted);
-                    // The dates and sources are captured on the UI thread now, so the worker never
-                    // reads controls. The order here must match the indexes read in
-                    // PopulateFields_BackgroundThreadProc.
-                    object[] arg = new object[] { this.DataChannel, _tdServer, _deviceType, this.StartDate, this.EndDate };
-                    _worker.RunWorkerAsync(arg);
-                }
+                // A running load is cancelled without waiting for it, and a new one starts at once
+                // with the current sources and dates.
+                this.CancelFieldPopulation();
+                _worker = new BackgroundWorker();
+                _worker.WorkerSupportsCancellation = true;
+                _worker.WorkerReportsProgress = false;
+                _worker.DoWork += new DoWorkEventHandler(this.PopulateFields_BackgroundThreadProc);
+                _worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.PopulateFields_WorkCompleted);
+                // The dates and sources are captured on the UI thread now, so the worker never
+                // reads controls. The order here must match the indexes read in
+                // PopulateFields_BackgroundThreadProc.
+                object[] arg = new object[] { this.DataChannel, _tdServer, _deviceType, this.StartDate, this.EndDate };
+                _worker.RunWorkerAsync(arg);
                 _fieldsDirty = false;
             }
         }
@@ -982,7 +955,6 @@ namespace Integral.TD.Client
                         if (bw.CancellationPending)
                         {
                             e.Cancel = true;
-                            _workerCancelComplete.Set();
                             return;
                         }
                       
@@ -990,11 +962,15 @@ namespace Integral.TD.Client
                 }
                 else
                 {
-                    // This path has no cancellation check, so CancelAsync has no effect until
-                    // every field is filled.
                     foreach (Field f in deviceType.Fields)
                     {
                         this.FillField(callback, f, f.Name, server.GetFieldValuesRecent(f.Id, 30));
+
+                        if (bw.CancellationPending)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
                     }
                 }
             }
