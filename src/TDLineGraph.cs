@@ -42,7 +42,7 @@ namespace Integral.TD.Client
         public TDLineGraph(string fieldName)
             : this()
         {
-            _field = fieldName;
+            Field = fieldName;
         }
 
         public string Field
@@ -52,8 +52,8 @@ namespace Integral.TD.Client
             {
                 if (!string.Equals(Field, value))
                 {
-                    Clear();
                     _field = value;
+                    Clear();
                 }
             }
         }
@@ -104,8 +104,8 @@ namespace Integral.TD.Client
             _series.Label = Field;
 
             DateTime date = DateTime.MinValue;
-            _series.Points.Add(new NumericTimeDataPoint(DateTime.MinValue, 0.0, null, true)); date.AddSeconds(1);
-            _series.Points.Add(new NumericTimeDataPoint(DateTime.MinValue, 0.0, null, true));
+            _series.Points.Add(new NumericTimeDataPoint(DateTime.MinValue, 0.0, null, true)); date = date.AddSeconds(1);
+            _series.Points.Add(new NumericTimeDataPoint(date, 0.0, null, true));
 
             _empty = true;
 
@@ -153,6 +153,9 @@ namespace Integral.TD.Client
                     {
                         // Always drops the oldest plotted point, whatever index was deleted.
                         _series.Points.RemoveAt(0);
+                        // The dropped point may have held an extreme, so the range is rescanned.
+                        Minimum = FindMinimum();
+                        Maximum = FindMaximum();
                     }
                     break;
                 case ListChangedType.Reset:

@@ -250,9 +250,9 @@ namespace Integral.TD.Client
                 // Non-numeric or empty text reads as no bound.
                 if (Int32.TryParse(_txtMinSeverity.Text, out minValue))
                 {
-                    // Reading the minimum clamps it to the maximum and rewrites the text box, so
-                    // this getter has a visible side effect.
-                    if (MaxSeverity != null && minValue > MaxSeverity)
+                    // While Between shows the max box, reading the minimum clamps it to the maximum
+                    // and rewrites the text box, so this getter has a visible side effect.
+                    if (MaxSeverity != null && minValue > MaxSeverity && _txtMaxSeverity.Visibility == Visibility.Visible)
                     {
                         minValue = (int)MaxSeverity;
                         _txtMinSeverity.Text = minValue.ToString();
@@ -987,9 +987,12 @@ namespace Integral.TD.Client
                 System.Collections.IList vals = arg[2] as System.Collections.IList;
                 if (cb != null && vals != null)
                 {
-                    // Items must be cleared before ItemsSource is set, because WPF throws when
-                    // both are used.
-                    cb.Items.Clear();
+                    // Items must be cleared before the first ItemsSource is set, because WPF throws
+                    // when both are used; once bound, the new ItemsSource replaces the old one.
+                    if (cb.ItemsSource == null)
+                    {
+                        cb.Items.Clear();
+                    }
                     // Tag now carries the field descriptor. GetCurrentEquation reads it to find
                     // the property name, so a combo never bound here contributes no condition.
                     cb.Tag = info;
