@@ -21,13 +21,11 @@ namespace Integral.Client.UI.Windows
 
         public DateTime MinDate
         {
-            get { return this.DisplayDateStart ?? DateTime.MinValue; }
             set { this.DisplayDateStart = value; }
         }
 
         public DateTime MaxDate
         {
-            get { return this.DisplayDateEnd ?? DateTime.MaxValue; }
             set { this.DisplayDateEnd = value; }
         }
 

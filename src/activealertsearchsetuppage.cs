@@ -1010,8 +1010,7 @@ namespace Integral.TD.Client
 
         private void PopulateFields_WorkCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Clearing _worker here lets the next PopulateFields start a new worker instead of
-            // waiting on a finished one.
+            // The finished worker is detached and released.
             this.CancelFieldPopulation();
         }
 
